@@ -1,0 +1,1025 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using Term_Project.Models;
+
+
+
+namespace Term_Project.Controllers
+{
+    public class AdminController : Controller
+    {
+        // GET: Admin
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult SearchResult(item i )
+        {
+            try
+            {
+
+                return View(db.GetList(i));
+
+
+            }
+            catch (Exception e)
+            {
+
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+
+        }
+
+        public ActionResult AddItem()
+        #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+                //User Session  
+
+                user u = (user)Session["user"];
+          
+                if (Session["user"] == null)
+                {                               
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+                    #region add row 
+                    if (u.type == null)
+                {            
+                    // if user has Error 
+                    return View("Error");
+                }
+                #endregion
+
+                #endregion
+
+                return View();
+            }
+            #endregion
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+
+        }
+        #endregion
+        public ActionResult UpdateItem(int id =0)
+        #region Controlers code 5char lineby5lien 
+               {
+            #region try
+            try
+            {
+
+            #region Role Base Controle 
+            //User Session  
+            item i = new item();
+            i.Id = id;
+            user u = (user)Session["user"];
+
+            if (Session["user"] == null)
+            {
+                //if user is not Logedin
+                return View("login");
+
+            }
+            else
+
+            #region add row 
+                if (u.type == null)
+            {
+                // if user has Error 
+                return View("Error");
+            }
+
+            #endregion
+
+            #endregion
+            return View(db.GetList(i));
+
+            }
+            #endregion
+           
+            #region catch
+
+            catch (Exception e)
+            {
+
+                
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+        }
+        #endregion
+
+        public ActionResult deleteItem()
+            #region Controlers code 5char lineby5lien 
+               {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+                //User Session  
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+                #endregion
+                return View();
+            }
+
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+        }
+        #endregion
+
+        public ActionResult SelectItem()
+            #region Controlers code 5char lineby5lien 
+             {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+                //User Session  
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+                #endregion
+                return View();
+            }
+
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+        }
+        #endregion
+        public ActionResult ItemAdded(item u)
+            #region Controlers code 5char lineby5lien 
+         {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+                
+                #endregion
+                #region Add Item
+
+                u.Id = db.GetMaxID();
+             for (int i = 0; i < Request.Files.Count; i++)
+                {
+                    var file = Request.Files[i];
+                    var names = file.FileName.Split('.');
+                    u.Pic =  u.Id+"."+names[names.Length - 1];
+                  
+                        file.SaveAs(Server.MapPath("~\\Images\\" + u.Pic));
+                    
+                }
+                string v = "/Images/";
+                u.Pic = v + u.Pic;
+                if (db.AddItem(u))
+                {
+                    ViewBag.Deleteddd = "Item Added ";
+                    return View("index");
+                }
+                else
+                    return View();
+                #endregion
+
+            }
+
+
+            #endregion
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+        }
+        #endregion
+        public ActionResult AddItemess(item u)
+            #region Controlers code 5char lineby5lien 
+         {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+                return View("UpdateItem", db.GetList(u));
+
+            }
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+
+        }
+        #endregion
+        public ActionResult DeleteUpdate(item u)
+            #region Controlers code 5char lineby5lien 
+             {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+                if (db.DeleteItem(u))
+                {
+                    ViewBag.Deleteddd = "Successfully Deleted";
+                }
+                
+               
+                return View("Index");
+
+            }
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+        }
+        #endregion
+        public ActionResult updateAdded(item u)
+            #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+                #endregion
+
+                // if no file was added  get old file 
+                if (u.Pic == null)
+                {
+                    u.Pic = db.GetPic(u.Id);
+
+                }
+                else
+                {
+                    
+                    for (int i = 0; i < Request.Files.Count; i++)
+                    {
+                        var file = Request.Files[i];
+                        var names = file.FileName.Split('.');
+                        u.Pic = u.Id +"."+ names[names.Length - 1];
+                        
+                        file.SaveAs(Server.MapPath("~\\Images\\" + u.Pic));
+                           
+                    }
+                    string v = "/Images/";
+                    u.Pic = v + u.Pic;
+                }
+
+                    if(u.category==0)
+                {
+                    u.category = Int32.Parse(db.GetCat(u.Id));
+                }
+
+                #region Update item 
+                if (db.UpdateItem(u))
+                {
+                    ViewBag.Deleteddd = "Item Updated Successfully .";
+                    return View("index");
+                }
+                else
+                    return View(db.GetList(u));
+                #endregion
+            }
+
+
+            #endregion
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+
+            #endregion
+
+        }
+        #endregion
+        public ActionResult SerchByNCP(string Name="", int Minprice = 0
+             , int Maxprice=int.MaxValue , int Catag=0)
+            #region Controlers code 5char lineby5lien 
+             {
+            #region try
+            try
+            {
+
+
+                
+                return View("ItemIndex", db.SerchByNCPSS(Name, Minprice, Maxprice, Catag));
+
+            }
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        public ActionResult SalesIndex()
+            #region Controlers code 5char lineby5lien 
+              {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+                //User Session  
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+                #endregion
+                
+                return View(db.GetSaleList());
+            }
+            #endregion
+         
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+
+        public ActionResult EditSale(int Id)
+            #region Controlers code 5char lineby5lien 
+          {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+                #endregion
+                return View(db.GetSale(Id));
+
+            }
+            #endregion
+          
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+
+        public ActionResult Editsaless (int Id,string deliverySta)
+      #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+                #region New sale 
+                Sale_ n = new Sale_();
+                n.Id = Id;
+                n.deliverySta = deliverySta;
+                #endregion
+
+                #region Role Base Controle 
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+                #endregion
+                if(db.UpdateSale(n))
+                ViewBag.Deleteddd = "Successfully Updated";
+                else
+                    ViewBag.Deleteddd = " Update Fail due to Error ";
+                return View("SalesIndex",db.GetSaleList());
+
+            }
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        public ActionResult AddCategoryt()
+            #region Controlers code 5char lineby5lien 
+            {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+                #endregion
+
+
+                return View(db.GetCatlist());
+            }
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+                return View("Error");
+            }
+            #endregion
+
+        }
+        #endregion
+        public ActionResult AddCategory(Term_Project.Models.Category c)
+            #region Controlers code 5char lineby5lien 
+             {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+
+                if (db.Addcateg(c))
+                {
+                    ViewBag.AddCatacc = "Successfully Added";
+                }
+                else
+                    ViewBag.AddCatacc = " Update Fail due to Time Out";
+
+                return View("AddCategoryt", db.GetCatlist());      
+
+            }
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+
+        }
+        #endregion
+
+        public ActionResult UserIndex(
+             Term_Project.Models.Category c
+            )
+        #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+
+                return View(db.GetAllUsers());
+
+
+            }
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+
+        public ActionResult EditUser(string Id)
+            #region Controlers code 5char lineby5lien 
+            {
+            #region try
+            try
+            {
+
+
+                #region Role Base Controle 
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+                ViewBag.Deleteddd = "Edit User";
+                return View(db.GetAUser(Id));
+
+
+            }
+
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+
+        public ActionResult Updateuser(user u)
+            #region Controlers code 5char lineby5lien 
+          {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+
+                return View("UserIndex", db.GetAllUsers());
+
+            }
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        public ActionResult DeleteUser(string Id)
+            #region Controlers code 5char lineby5lien 
+             {
+            #region try
+            try
+            {
+                #region Role Base Controle 
+
+                user ur = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (ur.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+
+                #endregion
+                db.DeleteUsers(Id);
+
+
+                return View("UserIndex", db.GetAllUsers());
+
+
+            }
+            #endregion
+           
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        public ActionResult SignUp()
+            #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                    #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+                #endregion
+                return View();
+            }
+
+
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        #region ItemIndex
+        public ActionResult ItemIndex()
+            #region Controlers code 5char lineby5lien 
+        {
+            #region try
+            try
+            {
+
+                #region Role Base Controle 
+
+                user u = (user)Session["user"];
+
+                if (Session["user"] == null)
+                {
+                    //if user is not Logedin
+                    return View("login");
+
+                }
+                else
+
+                #region add row 
+                    if (u.type == null)
+                {
+                    // if user has Error 
+                    return View("Error");
+                }
+
+                #endregion
+
+                #endregion
+
+                return View(db.GetList());
+
+
+            }
+            #endregion
+            
+            #region catch
+            catch (Exception e)
+            {
+                ViewBag.ErrorCode = e.StackTrace;
+
+                return View("Error");
+            }
+            #endregion
+        }
+        #endregion
+        #endregion
+        #region Db Handler
+
+        userDBhandler db = new DbHandler1();
+        #endregion
+
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using Term_Project.Models;
+
+namespace Term_Project.Controllers
+{
+    public class UserController : Controller
+    {
+
+        IUserRepository uRep;
+        ITagRepository tRep;
+        IQuestionRepository qRep;
+        ICommentRepository cmRep;
+        ICodeRepository coRep;
+        IAnswerRepository aRep;
+        public UserController(IUserRepository uObj, ITagRepository tObj, IQuestionRepository qObj, ICommentRepository CObj, ICodeRepository cObj, IAnswerRepository aObj)
+        {
+            uRep = uObj;
+            tRep = tObj;
+            qRep = qObj;
+            cmRep = CObj;
+            coRep = cObj;
+            aRep = aObj;
+        }
+
+        // GET: User
+        public ActionResult Index()
+        {
+            return View("Index",qRep.GetAll());
+        }
+        public ActionResult AskQuestion()
+        {
+            return View();
+        }
+        public ActionResult AddQuestion(QuestionTag qt)
+        {
+            Question q = new Question();
+            q.DateTime = DateTime.Now;
+            q.Answers = 0;
+            q.Views = 0;
+            q.Votes = 0;
+            q.Title = qt.Title;
+            q.Statement = qt.Statement;
+            q.UserId = qt.UserId;
+            qRep.Add(q);
+
+            if (qt.TagName != null)
+            {
+                Tag t = new Tag();
+                t.Name = qt.TagName;
+                t.QuestionId = q.Id;
+                tRep.Add(t);
+            }
+            return RedirectToAction("Index", "User");
+        }
+
+        public ActionResult PostAnswer(int Id)
+        {
+            Question q = qRep.SearchById(Id);
+            q.Views++;
+            qRep.Update(q);
+            List<Answer> a= aRep.SearchByQId(q.Id);
+            ViewBag.Answers = a;
+            List<Tag> t = tRep.SearchByQId(q.Id);
+            ViewBag.Tags = t;
+            return View(q);
+        }
+
+        public ActionResult UserProfile() {
+            String uemail = (String)Session["uemail"];
+            User u = uRep.SearchByEmail(uemail);
+            return View(u);
+        }
+
+        public ActionResult EditProfile(User u) {
+            User user = uRep.Search(u);
+            int Id = user.Id;
+            Session.Remove("uimage");
+            string imgPath= "~\\Content\\Files\\UserPics\\" + Id.ToString()+".jpg";
+            for (int i = 0; i < Request.Files.Count; i++)
+            {
+                var file = Request.Files[i];
+                file.SaveAs(Server.MapPath(imgPath));
+                u.Image = imgPath;
+            }
+            uRep.Update(u);
+            return View(u);
+        }
+        public ActionResult AddAnswer(Answer ans) {
+            aRep.Add(ans);
+            Question q = qRep.SearchById(ans.QuestionId);
+            q.Answers++;
+            qRep.Update(q);
+            return Redirect("/User/PostAnswer/" + q.Id);
+        }
+        public ActionResult AddComment(Comment c) {
+            return RedirectToAction("PostAnswer", "User");
+        }
+
+        public ActionResult AddVote(int Id) {
+            Question q = qRep.SearchById(Id);
+            q.Votes++;
+            qRep.Update(q);
+            return Redirect("/User/PostAnswer/" + q.Id);
+        }
+    }
+}
