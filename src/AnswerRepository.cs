@@ -17,7 +17,7 @@ namespace Term_Project
         {
             Answer obj = db.Answer.First(x => x.Id == a.Id);
             obj.Statement = a.Statement;
-            db.Entry(obj).State = System.Data.EntityState.Modified;
+            db.Entry(obj).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public void Delete(int Id)

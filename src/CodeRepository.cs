@@ -19,7 +19,7 @@ namespace Term_Project
             Code obj = db.Code.First(x => x.Id == c.Id);
             if (c.Statement != null) { obj.Statement = c.Statement; }
             if (c.Codes != null) { obj.Codes = c.Codes; }
-            db.Entry(obj).State = System.Data.EntityState.Modified;
+            db.Entry(obj).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public void Delete(String Name)

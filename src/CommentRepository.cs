@@ -17,7 +17,7 @@ namespace Term_Project
         {
             Comment obj = db.Comment.First(x => x.Id == c.Id);
             obj.Statement = c.Statement;
-            db.Entry(obj).State = System.Data.EntityState.Modified;
+            db.Entry(obj).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public void Delete(int Id)

@@ -21,7 +21,7 @@ namespace Term_Project
             if (q.Answer != null) { obj.Answer = q.Answer; }
             if (q.Views != null) { obj.Views = q.Views; }
             if (q.Votes != null) { obj.Votes = q.Votes; }
-            db.Entry(obj).State = System.Data.EntityState.Modified;
+            db.Entry(obj).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public void Delete(int Id)

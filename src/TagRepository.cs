@@ -18,7 +18,7 @@ namespace Term_Project
             Tag obj = db.Tag.First(x => x.Id == t.Id);
             if (t.Description != null) { obj.Description = t.Description; }
             if (t.Name != null) { obj.Name = t.Name; }
-            db.Entry(obj).State = System.Data.EntityState.Modified;
+            db.Entry(obj).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public void Delete(int Id)

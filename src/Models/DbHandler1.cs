@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using Term_Project.Models;
-using Ninject;
-using Ninject.Web;
-using Ninject.Modules;
 using System.Data;
 using System.Web.Mvc;
 using System.Data.Entity;
-using Term_Project.ViewModel;
-using ninjcts = Ninject.Web.Common;
 using Term_Project;
 using System.Web.Security;
 
@@ -94,7 +89,7 @@ namespace Term_Project.Models
         public int GetMaxID ()
         {
             int id = 0;
-            id = db.items.Max(p => p.Id);
+            id = db.items.Max(p => (int?)p.Id) ?? 0;
             return id+1;
         }
         public List<item> GetList (item i)

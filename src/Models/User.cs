@@ -19,6 +19,8 @@ namespace Term_Project.Models
             public string Address { get; set; }
             public string Image { get; set; }
             public string Type { get; set; }
+            public string Hobby { get; set; }
+            public Nullable<int> Age { get; set; }
     
             public virtual ICollection<Comment> Comment { get; set; }
             public virtual ICollection<Question> Question { get; set; }

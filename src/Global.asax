@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Term_Project.MvcApplication" Language="C#" %>

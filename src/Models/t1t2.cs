@@ -1,0 +1,6 @@
+namespace Term_Project.Models
+{
+    public class t1t2
+    {
+    }
+}
