@@ -15,6 +15,16 @@ namespace Term_Project.Controllers
             return View();
         }
 
+        public ActionResult login(user u)
+        {
+            if (db.UserLogin(u))
+            {
+                Session["user"] = db.GetUser(u);
+                return View("Index");
+            }
+            return View("login");
+        }
+
         public ActionResult SearchResult(item i )
         {
             try
@@ -261,7 +271,7 @@ namespace Term_Project.Controllers
                     var names = file.FileName.Split('.');
                     u.Pic =  u.Id+"."+names[names.Length - 1];
                   
-                        file.SaveAs(Server.MapPath("~\\Images\\" + u.Pic));
+                        file.SaveAs(Server.MapPath("~/Images/" + u.Pic));
                     
                 }
                 string v = "/Images/";
@@ -269,7 +279,7 @@ namespace Term_Project.Controllers
                 if (db.AddItem(u))
                 {
                     ViewBag.Deleteddd = "Item Added ";
-                    return View("index");
+                    return View("Index");
                 }
                 else
                     return View();
@@ -431,7 +441,7 @@ namespace Term_Project.Controllers
                         var names = file.FileName.Split('.');
                         u.Pic = u.Id +"."+ names[names.Length - 1];
                         
-                        file.SaveAs(Server.MapPath("~\\Images\\" + u.Pic));
+                        file.SaveAs(Server.MapPath("~/Images/" + u.Pic));
                            
                     }
                     string v = "/Images/";
@@ -447,7 +457,7 @@ namespace Term_Project.Controllers
                 if (db.UpdateItem(u))
                 {
                     ViewBag.Deleteddd = "Item Updated Successfully .";
-                    return View("index");
+                    return View("Index");
                 }
                 else
                     return View(db.GetList(u));
@@ -860,6 +870,7 @@ namespace Term_Project.Controllers
 
                 #endregion
 
+                db.updateUser(u);
                 return View("UserIndex", db.GetAllUsers());
 
             }
@@ -968,6 +979,16 @@ namespace Term_Project.Controllers
             #endregion
         }
         #endregion
+        [HttpPost]
+        public ActionResult SignUp(user u)
+        {
+            if (Session["user"] == null)
+            {
+                return View("login");
+            }
+            db.Save(u);
+            return View("UserIndex", db.GetAllUsers());
+        }
         #region ItemIndex
         public ActionResult ItemIndex()
             #region Controlers code 5char lineby5lien 

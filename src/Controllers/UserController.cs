@@ -68,6 +68,17 @@ namespace Term_Project.Controllers
             return View(q);
         }
 
+        public ActionResult Login(User u) {
+            User user = uRep.Search(u);
+            if (user == null)
+            {
+                return View();
+            }
+            Session["uemail"] = user.Email;
+            Session["uimage"] = user.Image;
+            return RedirectToAction("UserProfile");
+        }
+
         public ActionResult UserProfile() {
             String uemail = (String)Session["uemail"];
             User u = uRep.SearchByEmail(uemail);
@@ -78,7 +89,7 @@ namespace Term_Project.Controllers
             User user = uRep.Search(u);
             int Id = user.Id;
             Session.Remove("uimage");
-            string imgPath= "~\\Content\\Files\\UserPics\\" + Id.ToString()+".jpg";
+            string imgPath= "~/Content/Files/UserPics/" + Id.ToString()+".jpg";
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -96,7 +107,8 @@ namespace Term_Project.Controllers
             return Redirect("/User/PostAnswer/" + q.Id);
         }
         public ActionResult AddComment(Comment c) {
-            return RedirectToAction("PostAnswer", "User");
+            cmRep.Add(c);
+            return Redirect("/User/PostAnswer/" + c.QuestionId);
         }
 
         public ActionResult AddVote(int Id) {
