@@ -4,6 +4,7 @@
 # Each missing App_Data/*.db is made from its .sql first.
 cd "$(dirname "$0")"
 port=${1:-8080}
+fastcgi=$((port + 1000))
 root=$(realpath "${ROOT:-src}")
 for sql in "$root"/App_Data/*.sql; do
     [ -f "${sql%.sql}.db" ] || sqlite3 "${sql%.sql}.db" < "$sql"
@@ -29,12 +30,12 @@ http {
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-            fastcgi_pass 127.0.0.1:$((port + 1000));
+            fastcgi_pass 127.0.0.1:$fastcgi;
         }
     }
 }
 CONF
-LD_LIBRARY_PATH="$root/bin" fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$((port + 1000)) & mono=$!
+LD_LIBRARY_PATH="$root/bin" fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$fastcgi & mono=$!
 nginx -c "$run/nginx.conf" & web=$!
 trap 'kill $mono $web 2>/dev/null; rm -rf "$run"' EXIT
 trap 'exit 0' INT TERM
