@@ -39,26 +39,28 @@ namespace Term_Project.Tests
             return c.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
         }
 
-        /// <summary>Posts a multipart form with a small file in the field named fileField.</summary>
+        /// <summary>Posts a multipart form with a small file in the field named fileField; with no file name the part is empty, as when no file is chosen.</summary>
         public static string PostFile(this HttpClient c, string path, string fileField, string fileName, params string[] fields)
         {
             var form = new MultipartFormDataContent();
             for (int i = 0; i < fields.Length; i += 2)
                 form.Add(new StringContent(fields[i + 1]), fields[i]);
-            form.Add(new ByteArrayContent(new byte[] { 1, 2, 3 }), fileField, fileName);
+            form.Add(new ByteArrayContent(fileName == "" ? new byte[0] : new byte[] { 1, 2, 3 }), fileField, fileName == "" ? "\"\"" : fileName);
             return c.PostAsync(path, form).Result.Content.ReadAsStringAsync().Result;
         }
 
-        /// <summary>Runs SQL on a database of the site with the sqlite3 shell, as the README does.</summary>
-        public static void Sql(string db, string sql)
+        /// <summary>Runs SQL on a database of the site with the sqlite3 shell, as the README does, and gives what it prints.</summary>
+        public static string Sql(string db, string sql)
         {
-            var start = new ProcessStartInfo("sqlite3", Path.Combine(Root, "App_Data", db)) { UseShellExecute = false, RedirectStandardInput = true };
+            var start = new ProcessStartInfo("sqlite3", Path.Combine(Root, "App_Data", db)) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             using (var p = Process.Start(start))
             {
                 p.StandardInput.Write(sql);
                 p.StandardInput.Close();
+                string output = p.StandardOutput.ReadToEnd().Trim();
                 p.WaitForExit();
                 Assert.Equal(0, p.ExitCode);
+                return output;
             }
         }
 

@@ -6,17 +6,30 @@ namespace Term_Project.Tests
 {
     public class UserTests
     {
+        const string Asker = "SELECT Id FROM User WHERE Name = 'asker';";
+
+        static HttpClient SignedIn()
+        {
+            if (Site.Sql("SystemDatabase.db", Asker) == "")
+                Site.Sql("SystemDatabase.db", "INSERT INTO User (Name, Email, Password) VALUES ('asker', 'asker@example.org', 'pw');");
+            var c = Site.Client();
+            c.Post("/User/Login", "Name", "asker", "Password", "pw");
+            return c;
+        }
+
         static string Ask(HttpClient c, string title, string tag)
         {
-            string index = c.Post("/User/AddQuestion", "Title", title, "Statement", "Why?", "UserId", "1", "TagName", tag);
+            string index = c.Post("/User/AddQuestion", "Title", title, "Statement", "Why?", "TagName", tag);
             return Site.Find(index, "PostAnswer/(\\d+)\">" + title + "<");
         }
 
         [Fact]
         public void AskedQuestionsAreListed()
         {
-            var c = Site.Client();
-            Assert.NotEqual("", Ask(c, "Listed with a tag", "listed"));
+            Assert.Contains("<h1>Sign in</h1>", Site.Client().Post("/User/AddQuestion", "Title", "Anonymous", "Statement", "Why?"));
+            var c = SignedIn();
+            string id = Ask(c, "Listed with a tag", "listed");
+            Assert.Equal(Site.Sql("SystemDatabase.db", Asker), Site.Sql("SystemDatabase.db", "SELECT UserId FROM Question WHERE Id = " + id + ";"));
             Ask(c, "Listed without a tag", "");
             string index = c.Get("/User/Index");
             Assert.Contains(">Listed with a tag</a>", index);
@@ -26,7 +39,7 @@ namespace Term_Project.Tests
         [Fact]
         public void OpeningAQuestionCountsAViewAndShowsItsTag()
         {
-            var c = Site.Client();
+            var c = SignedIn();
             string id = Ask(c, "Viewed", "mono");
             c.Get("/User/PostAnswer/" + id);
             string page = c.Get("/User/PostAnswer/" + id);
@@ -37,10 +50,11 @@ namespace Term_Project.Tests
         [Fact]
         public void AnswerCommentAndVoteShowOnTheQuestion()
         {
-            var c = Site.Client();
+            var c = SignedIn();
             string id = Ask(c, "Answered", "");
             c.Post("/User/AddAnswer", "QuestionId", id, "Statement", "An answer");
-            Assert.Contains("<p>A comment</p>", c.Post("/User/AddComment", "QuestionId", id, "UserId", "1", "Statement", "A comment"));
+            Assert.Contains("<p>A comment</p>", c.Post("/User/AddComment", "QuestionId", id, "Statement", "A comment"));
+            Assert.Equal(Site.Sql("SystemDatabase.db", Asker), Site.Sql("SystemDatabase.db", "SELECT UserId FROM Comment WHERE QuestionId = " + id + ";"));
             string page = c.Get("/User/AddVote/" + id);
             Assert.Contains("<p>An answer</p>", page);
             Assert.Contains("Votes: 1, answers: 1,", page);
@@ -60,6 +74,11 @@ namespace Term_Project.Tests
             Assert.Contains("Address: New street", saved);
             Assert.True(File.Exists(Path.Combine(Site.Root, "Content", "Files", "UserPics", id + ".jpg")));
             Assert.Contains("value=\"New street\"", c.Get("/User/UserProfile"));
+            c.Post("/User/EditProfile", "Id", id, "Name", "ann", "Password", "new", "Email", "ann@example.net", "Address", "New street");
+            Assert.Contains("value=\"ann@example.net\"", c.Get("/User/UserProfile"));
+            Assert.Contains("Profile of ann", Site.Client().Post("/User/Login", "Name", "ann", "Password", "new"));
+            c.PostFile("/User/EditProfile", "Image", "", "Id", id, "Name", "ann", "Address", "New street");
+            Assert.Equal(3, new FileInfo(Path.Combine(Site.Root, "Content", "Files", "UserPics", id + ".jpg")).Length);
         }
     }
 }

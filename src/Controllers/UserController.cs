@@ -36,6 +36,7 @@ namespace Term_Project.Controllers
         }
         public ActionResult AddQuestion(QuestionTag qt)
         {
+            if (Session["uemail"] == null) return RedirectToAction("Login");
             Question q = new Question();
             q.DateTime = DateTime.Now;
             q.Answers = 0;
@@ -43,7 +44,7 @@ namespace Term_Project.Controllers
             q.Votes = 0;
             q.Title = qt.Title;
             q.Statement = qt.Statement;
-            q.UserId = qt.UserId;
+            q.UserId = uRep.SearchByEmail((String)Session["uemail"]).Id;
             qRep.Add(q);
 
             if (qt.TagName != null)
@@ -80,23 +81,28 @@ namespace Term_Project.Controllers
         }
 
         public ActionResult UserProfile() {
+            if (Session["uemail"] == null) return RedirectToAction("Login");
             String uemail = (String)Session["uemail"];
             User u = uRep.SearchByEmail(uemail);
             return View(u);
         }
 
         public ActionResult EditProfile(User u) {
-            User user = uRep.Search(u);
+            if (Session["uemail"] == null) return RedirectToAction("Login");
+            User user = uRep.SearchByEmail((String)Session["uemail"]);
             int Id = user.Id;
+            u.Id = Id;
             Session.Remove("uimage");
             string imgPath= "~/Content/Files/UserPics/" + Id.ToString()+".jpg";
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
+                if (file.ContentLength == 0) continue;
                 file.SaveAs(Server.MapPath(imgPath));
                 u.Image = imgPath;
             }
             uRep.Update(u);
+            Session["uemail"] = user.Email;
             return View(u);
         }
         public ActionResult AddAnswer(Answer ans) {
@@ -107,6 +113,8 @@ namespace Term_Project.Controllers
             return Redirect("/User/PostAnswer/" + q.Id);
         }
         public ActionResult AddComment(Comment c) {
+            if (Session["uemail"] == null) return RedirectToAction("Login");
+            c.UserId = uRep.SearchByEmail((String)Session["uemail"]).Id;
             cmRep.Add(c);
             return Redirect("/User/PostAnswer/" + c.QuestionId);
         }
