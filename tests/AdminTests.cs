@@ -30,6 +30,7 @@ namespace Term_Project.Tests
             Assert.Contains("<h1>Sign in</h1>", c.Get("/Admin/ItemIndex"));
             c.Post("/Admin/login", "userName", "typeless", "password", "pw");
             Assert.Contains("<h1>Error</h1>", c.Get("/Admin/ItemIndex"));
+            Assert.Contains("<h1>Error</h1>", c.Post("/Admin/SignUp", "userName", "made", "password", "pw", "type", "clerk"));
         }
 
         [Fact]
@@ -55,6 +56,8 @@ namespace Term_Project.Tests
             Assert.Contains("src=\"/Images/2.gif\"", index);
             Assert.True(File.Exists(Path.Combine(Site.Root, "Images", "1.png")));
             Assert.True(File.Exists(Path.Combine(Site.Root, "Images", "2.gif")));
+            Assert.Equal("3", AddItem(c, "Notes", "5", "notes.txt"));
+            Assert.False(File.Exists(Path.Combine(Site.Root, "Images", "3.txt")));
         }
 
         [Fact]
@@ -80,6 +83,8 @@ namespace Term_Project.Tests
             string page = c.Post("/Admin/updateAdded", "Id", id, "Name", "Clock", "Dscription_", "new", "category", "1", "price", "16", "Quantity", "3");
             Assert.Contains("Item Updated Successfully", page);
             Assert.Contains("<td>Clock</td><td>new</td><td>1</td><td>16</td>", c.Get("/Admin/ItemIndex"));
+            c.PostFile("/Admin/updateAdded", "Pic", "clock.txt", "Id", id, "Name", "Clock", "Dscription_", "new", "category", "1", "price", "17", "Quantity", "3");
+            Assert.Contains("<td>17</td><td>3</td><td><img src=\"/Images/" + id + ".png\"", c.Get("/Admin/ItemIndex"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Term_Project.Models;
@@ -268,6 +269,7 @@ namespace Term_Project.Controllers
              for (int i = 0; i < Request.Files.Count; i++)
                 {
                     var file = Request.Files[i];
+                    if (!uploadController.ImageExtensions.Contains(System.IO.Path.GetExtension(file.FileName), StringComparer.OrdinalIgnoreCase)) continue;
                     var names = file.FileName.Split('.');
                     u.Pic =  u.Id+"."+names[names.Length - 1];
                   
@@ -426,8 +428,8 @@ namespace Term_Project.Controllers
                 #endregion
                 #endregion
 
-                // if no file was added  get old file 
-                if (u.Pic == null)
+                // if no image file was added  get old file 
+                if (u.Pic == null || !uploadController.ImageExtensions.Contains(System.IO.Path.GetExtension(Request.Files[0].FileName), StringComparer.OrdinalIgnoreCase))
                 {
                     u.Pic = db.GetPic(u.Id);
 
@@ -985,6 +987,10 @@ namespace Term_Project.Controllers
             if (Session["user"] == null)
             {
                 return View("login");
+            }
+            if (((user)Session["user"]).type == null)
+            {
+                return View("Error");
             }
             db.Save(u);
             return View("UserIndex", db.GetAllUsers());

@@ -8,7 +8,7 @@ namespace Term_Project.Controllers
 {
     public class uploadController : Controller
     {
-        private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+        internal static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
 
         public ActionResult upload()
         {
