@@ -9,7 +9,7 @@ namespace Term_Project.Controllers
     public class DiaryController : Controller
     {
         private IDiaryy diary;
-        private static string uemail;
+        private string uemail { get { return (string)Session["email"]; } set { Session["email"] = value; } }
         DiaryEntities7 db = new DiaryEntities7();
         public DiaryController(IDiaryy dia)
         {

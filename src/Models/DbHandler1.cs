@@ -283,7 +283,7 @@ namespace Term_Project.Models
             foreach(var s in ss)
             {
                 item item = new item();
-                item = GetItem(s.itemId);
+                item = db.items.AsNoTracking().FirstOrDefault(x => x.Id == s.itemId);
                 item.Quantity = s.quntity;
                 items.Add(item);
             }

@@ -20,7 +20,7 @@ public string check(User u)
             catch (Exception)
             {
             }
-            return used.Email;
+            return null;
         }
 
 
