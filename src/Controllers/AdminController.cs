@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Term_Project.Models;
@@ -269,7 +268,7 @@ namespace Term_Project.Controllers
              for (int i = 0; i < Request.Files.Count; i++)
                 {
                     var file = Request.Files[i];
-                    if (!uploadController.ImageExtensions.Contains(System.IO.Path.GetExtension(file.FileName), StringComparer.OrdinalIgnoreCase)) continue;
+                    if (!uploadController.IsImageExtension(System.IO.Path.GetExtension(file.FileName))) continue;
                     var names = file.FileName.Split('.');
                     u.Pic =  u.Id+"."+names[names.Length - 1];
                   
@@ -429,7 +428,7 @@ namespace Term_Project.Controllers
                 #endregion
 
                 // if no image file was added  get old file 
-                if (u.Pic == null || !uploadController.ImageExtensions.Contains(System.IO.Path.GetExtension(Request.Files[0].FileName), StringComparer.OrdinalIgnoreCase))
+                if (u.Pic == null || !uploadController.IsImageExtension(System.IO.Path.GetExtension(Request.Files[0].FileName)))
                 {
                     u.Pic = db.GetPic(u.Id);
 

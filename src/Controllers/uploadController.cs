@@ -8,7 +8,14 @@ namespace Term_Project.Controllers
 {
     public class uploadController : Controller
     {
-        internal static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+        private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+
+        // Only the listed extensions are saved, here and for the shop's item pictures, compared
+        // without regard to case; a name with no extension is skipped silently.
+        internal static bool IsImageExtension(string extension)
+        {
+            return !string.IsNullOrEmpty(extension) && ImageExtensions.Contains(extension, StringComparer.OrdinalIgnoreCase);
+        }
 
         public ActionResult upload()
         {
@@ -25,9 +32,7 @@ namespace Term_Project.Controllers
             string fileName = Path.GetFileName(file.FileName);
             string extension = Path.GetExtension(fileName);
 
-            // Only the listed extensions are saved, compared without regard to case; a name with
-            // no extension is skipped silently.
-            if (!string.IsNullOrEmpty(extension) && ImageExtensions.Contains(extension, StringComparer.OrdinalIgnoreCase))
+            if (IsImageExtension(extension))
             {
                 file.SaveAs(Server.MapPath("~/Files/"+fileName));
             }
