@@ -46,7 +46,6 @@ namespace Term_Project.Controllers
         }
 
         public ActionResult AddItem()
-        #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -64,13 +63,11 @@ namespace Term_Project.Controllers
 
                 }
                 else
-                    #region add row 
                     if (u.type == null)
                 {            
                     // if user has Error 
                     return View("Error");
                 }
-                #endregion
 
                 #endregion
 
@@ -88,9 +85,7 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        #endregion
         public ActionResult UpdateItem(int id =0)
-        #region Controlers code 5char lineby5lien 
                {
             #region try
             try
@@ -110,14 +105,12 @@ namespace Term_Project.Controllers
             }
             else
 
-            #region add row 
                 if (u.type == null)
             {
                 // if user has Error 
                 return View("Error");
             }
 
-            #endregion
 
             #endregion
             return View(db.GetList(i));
@@ -138,10 +131,8 @@ namespace Term_Project.Controllers
 
             #endregion
         }
-        #endregion
 
         public ActionResult deleteItem()
-            #region Controlers code 5char lineby5lien 
                {
             #region try
             try
@@ -160,14 +151,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
                 #endregion
                 return View();
@@ -185,10 +174,8 @@ namespace Term_Project.Controllers
 
             #endregion
         }
-        #endregion
 
         public ActionResult SelectItem()
-            #region Controlers code 5char lineby5lien 
              {
             #region try
             try
@@ -207,14 +194,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
                 #endregion
                 return View();
@@ -232,9 +217,7 @@ namespace Term_Project.Controllers
 
             #endregion
         }
-        #endregion
         public ActionResult ItemAdded(item u)
-            #region Controlers code 5char lineby5lien 
          {
             #region try
             try
@@ -251,14 +234,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
                 
                 #endregion
@@ -300,9 +281,7 @@ namespace Term_Project.Controllers
 
             #endregion
         }
-        #endregion
         public ActionResult AddItemess(item u)
-            #region Controlers code 5char lineby5lien 
          {
             #region try
             try
@@ -319,14 +298,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -346,9 +323,7 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        #endregion
         public ActionResult DeleteUpdate(item u)
-            #region Controlers code 5char lineby5lien 
              {
             #region try
             try
@@ -365,14 +340,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -397,9 +370,7 @@ namespace Term_Project.Controllers
 
             #endregion
         }
-        #endregion
         public ActionResult updateAdded(item u)
-            #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -417,14 +388,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
                 #endregion
 
                 // if no image file was added  get old file 
@@ -478,10 +447,8 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        #endregion
         public ActionResult SerchByNCP(string Name="", int Minprice = 0
              , int Maxprice=int.MaxValue , int Catag=0)
-            #region Controlers code 5char lineby5lien 
              {
             #region try
             try
@@ -503,9 +470,7 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         public ActionResult SalesIndex()
-            #region Controlers code 5char lineby5lien 
               {
             #region try
             try
@@ -524,14 +489,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
                 #endregion
                 
                 return View(db.GetSaleList());
@@ -547,10 +510,8 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
 
         public ActionResult EditSale(int Id)
-            #region Controlers code 5char lineby5lien 
           {
             #region try
             try
@@ -567,14 +528,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
                 #endregion
                 return View(db.GetSale(Id));
 
@@ -590,10 +549,8 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
 
         public ActionResult Editsaless (int Id,string deliverySta)
-      #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -616,14 +573,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
                 #endregion
                 if(db.UpdateSale(n))
                 ViewBag.Deleteddd = "Successfully Updated";
@@ -643,9 +598,7 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         public ActionResult AddCategoryt()
-            #region Controlers code 5char lineby5lien 
             {
             #region try
             try
@@ -662,14 +615,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
                 #endregion
 
 
@@ -686,9 +637,7 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        #endregion
         public ActionResult AddCategory(Term_Project.Models.Category c)
-            #region Controlers code 5char lineby5lien 
              {
             #region try
             try
@@ -705,14 +654,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -739,12 +686,10 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        #endregion
 
         public ActionResult UserIndex(
              Term_Project.Models.Category c
             )
-        #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -761,14 +706,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -788,10 +731,8 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
 
         public ActionResult EditUser(string Id)
-            #region Controlers code 5char lineby5lien 
             {
             #region try
             try
@@ -810,14 +751,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (u.type == null)
                 {
                     // if user has Error
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -838,10 +777,8 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
 
         public ActionResult Updateuser(user u)
-            #region Controlers code 5char lineby5lien 
           {
             #region try
             try
@@ -859,14 +796,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -886,9 +821,7 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         public ActionResult DeleteUser(string Id)
-            #region Controlers code 5char lineby5lien 
              {
             #region try
             try
@@ -905,14 +838,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (ur.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
 
                 #endregion
@@ -934,9 +865,7 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         public ActionResult SignUp()
-            #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -954,14 +883,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                    #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
                 #endregion
                 return View();
@@ -979,7 +906,6 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         [HttpPost]
         public ActionResult SignUp(user u)
         {
@@ -996,7 +922,6 @@ namespace Term_Project.Controllers
         }
         #region ItemIndex
         public ActionResult ItemIndex()
-            #region Controlers code 5char lineby5lien 
         {
             #region try
             try
@@ -1014,14 +939,12 @@ namespace Term_Project.Controllers
                 }
                 else
 
-                #region add row 
                     if (u.type == null)
                 {
                     // if user has Error 
                     return View("Error");
                 }
 
-                #endregion
 
                 #endregion
 
@@ -1040,7 +963,6 @@ namespace Term_Project.Controllers
             }
             #endregion
         }
-        #endregion
         #endregion
         #region Db Handler
 
