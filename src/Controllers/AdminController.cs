@@ -260,7 +260,7 @@ namespace Term_Project.Controllers
                 u.Pic = v + u.Pic;
                 if (db.AddItem(u))
                 {
-                    ViewBag.Deleteddd = "Item Added ";
+                    ViewBag.Message = "Item Added ";
                     return View("Index");
                 }
                 else
@@ -351,7 +351,7 @@ namespace Term_Project.Controllers
                 #endregion
                 if (db.DeleteItem(u))
                 {
-                    ViewBag.Deleteddd = "Successfully Deleted";
+                    ViewBag.Message = "Successfully Deleted";
                 }
                 
                
@@ -426,7 +426,7 @@ namespace Term_Project.Controllers
                 #region Update item 
                 if (db.UpdateItem(u))
                 {
-                    ViewBag.Deleteddd = "Item Updated Successfully .";
+                    ViewBag.Message = "Item Updated Successfully .";
                     return View("Index");
                 }
                 else
@@ -581,9 +581,9 @@ namespace Term_Project.Controllers
 
                 #endregion
                 if(db.UpdateSale(n))
-                ViewBag.Deleteddd = "Successfully Updated";
+                ViewBag.Message = "Successfully Updated";
                 else
-                    ViewBag.Deleteddd = " Update Fail due to Error ";
+                    ViewBag.Message = " Update Fail due to Error ";
                 return View("SalesIndex",db.GetSaleList());
 
             }
@@ -760,7 +760,7 @@ namespace Term_Project.Controllers
 
 
                 #endregion
-                ViewBag.Deleteddd = "Edit User";
+                ViewBag.Message = "Edit User";
                 return View(db.GetAUser(Id));
 
 
