@@ -37,7 +37,7 @@ namespace Term_Project
                 user.Address = u.Address;
             }
            
-            db.Entry<User>(user).State = System.Data.Entity.EntityState.Modified;
+            db.Entry(user).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
 

@@ -256,8 +256,7 @@ namespace Term_Project.Controllers
                         file.SaveAs(Server.MapPath("~/Images/" + u.Pic));
                     
                 }
-                string v = "/Images/";
-                u.Pic = v + u.Pic;
+                u.Pic = "/Images/" + u.Pic;
                 if (db.AddItem(u))
                 {
                     ViewBag.Message = "Item Added ";
@@ -414,8 +413,7 @@ namespace Term_Project.Controllers
                         file.SaveAs(Server.MapPath("~/Images/" + u.Pic));
                            
                     }
-                    string v = "/Images/";
-                    u.Pic = v + u.Pic;
+                    u.Pic = "/Images/" + u.Pic;
                 }
 
                     if(u.category==0)
@@ -637,7 +635,7 @@ namespace Term_Project.Controllers
             #endregion
 
         }
-        public ActionResult AddCategory(Term_Project.Models.Category c)
+        public ActionResult AddCategory(Category c)
              {
             #region try
             try
@@ -688,7 +686,7 @@ namespace Term_Project.Controllers
         }
 
         public ActionResult UserIndex(
-             Term_Project.Models.Category c
+             Category c
             )
         {
             #region try

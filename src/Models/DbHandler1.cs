@@ -49,8 +49,7 @@ namespace Term_Project.Models
         }
         public Boolean UserLogin (user u)
         {
-            user us = null;
-            us = GetUser(u);
+            user us = GetUser(u);
             if (us !=null)
             {
                 return true;
@@ -60,8 +59,7 @@ namespace Term_Project.Models
 
         public user GetUser (user u)
         {
-            user us;
-            us = db.users.FirstOrDefault(x => x.userName == u.userName && x.password == u.password);
+            user us = db.users.FirstOrDefault(x => x.userName == u.userName && x.password == u.password);
             return us;
         }
 
@@ -78,8 +76,7 @@ namespace Term_Project.Models
 
         public bool CheckName( string u)
         {
-            user c;
-            c = db.users.FirstOrDefault(x => x.userName == u);
+            user c = db.users.FirstOrDefault(x => x.userName == u);
             if (c != null)
             {
                 return true;
@@ -88,19 +85,18 @@ namespace Term_Project.Models
         }
         public int GetMaxID ()
         {
-            int id = 0;
-            id = db.items.Max(p => (int?)p.Id) ?? 0;
+            int id = db.items.Max(p => (int?)p.Id) ?? 0;
             return id+1;
         }
         public List<item> GetList (item i)
         {
 
-            var result = db.items.Where(u => ((( u.Id == i.Id ) || (u.Name == i.Name)) || (u.category == i.category))).Select(x => (x)).ToList();
+            var result = db.items.Where(u => ((( u.Id == i.Id ) || (u.Name == i.Name)) || (u.category == i.category))).ToList();
             return result;
         }
         public List<item> GetList ()
         {
-            var result = db.items.Select(x => (x)).ToList();
+            var result = db.items.ToList();
             return result;
         }
 
@@ -164,22 +160,22 @@ namespace Term_Project.Models
         {
             if (Name == "" && Catag == 0)
             {
-                var all = db.items.Where(u => (u.price < Maxprice) && (u.price >Minprice)).Select(x => (x)).ToList();
+                var all = db.items.Where(u => (u.price < Maxprice) && (u.price >Minprice)).ToList();
 
                 return all;
             }
             if (Catag == 0)
             {
-                var Catall = db.items.Where(u => (u.Name == Name) && (u.price < Maxprice) && (u.price > Minprice)).Select(x => (x)).ToList();
+                var Catall = db.items.Where(u => (u.Name == Name) && (u.price < Maxprice) && (u.price > Minprice)).ToList();
                 return Catall;
             }
             if (Name == "")
             {
-                var Nall = db.items.Where(u => (u.category == Catag ) && (u.price < Maxprice) && (u.price > Minprice)).Select(x => (x)).ToList();
+                var Nall = db.items.Where(u => (u.category == Catag ) && (u.price < Maxprice) && (u.price > Minprice)).ToList();
                 return Nall;
             }
 
-            var all1 = db.items.Where(u => ((u.Name == Name && u.category == Catag) && (u.price < Maxprice) && (u.price > Minprice))).Select(x=>(x)).ToList();
+            var all1 = db.items.Where(u => ((u.Name == Name && u.category == Catag) && (u.price < Maxprice) && (u.price > Minprice))).ToList();
 
             return all1;
             
@@ -278,12 +274,11 @@ namespace Term_Project.Models
 
         public List<item> GetSaleOfUser(string i)
         {
-            var ss = db.Sale_.Where(x => x.userId == i).Select(x => (x)).ToList();
+            var ss = db.Sale_.Where(x => x.userId == i).ToList();
             List<item> items = new List<item>();
             foreach(var s in ss)
             {
-                item item = new item();
-                item = db.items.AsNoTracking().FirstOrDefault(x => x.Id == s.itemId);
+                item item = db.items.AsNoTracking().FirstOrDefault(x => x.Id == s.itemId);
                 item.Quantity = s.quntity;
                 items.Add(item);
             }
@@ -294,8 +289,7 @@ namespace Term_Project.Models
        
         public Boolean CheckEmail(string u)
         {
-            user c;
-            c = db.users.FirstOrDefault(x => x.email == u);
+            user c = db.users.FirstOrDefault(x => x.email == u);
             if (c != null)
             {
                 return true;

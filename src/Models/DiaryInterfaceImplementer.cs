@@ -41,7 +41,7 @@ namespace Term_Project.Models
             }
             catch (Exception)
             {
-               Models.Diaryy d=new Diaryy();
+               Diaryy d=new Diaryy();
                d.Title="No title found.";
                d.Text = "No text found.";
                return d.Text;
