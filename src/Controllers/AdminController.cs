@@ -454,7 +454,7 @@ namespace Term_Project.Controllers
 
 
                 
-                return View("ItemIndex", db.SerchByNCPSS(Name, Minprice, Maxprice, Catag));
+                return View("ItemIndex", db.SearchByNamePriceCategory(Name, Minprice, Maxprice, Catag));
 
             }
             #endregion

@@ -15,13 +15,13 @@ namespace Term_Project.Controllers
         ICommentRepository cmRep;
         ICodeRepository coRep;
         IAnswerRepository aRep;
-        public UserController(IUserRepository uObj, ITagRepository tObj, IQuestionRepository qObj, ICommentRepository CObj, ICodeRepository cObj, IAnswerRepository aObj)
+        public UserController(IUserRepository uObj, ITagRepository tObj, IQuestionRepository qObj, ICommentRepository cmObj, ICodeRepository coObj, IAnswerRepository aObj)
         {
             uRep = uObj;
             tRep = tObj;
             qRep = qObj;
-            cmRep = CObj;
-            coRep = cObj;
+            cmRep = cmObj;
+            coRep = coObj;
             aRep = aObj;
         }
 

@@ -156,7 +156,7 @@ namespace Term_Project.Models
             return db.items.FirstOrDefault(u => i == u.Id);
         }
 
-        public List<item>SerchByNCPSS (string Name, int Minprice, int Maxprice , int Catag)
+        public List<item>SearchByNamePriceCategory (string Name, int Minprice, int Maxprice , int Catag)
         {
             if (Name == "" && Catag == 0)
             {

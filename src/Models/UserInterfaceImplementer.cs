@@ -11,11 +11,10 @@ namespace Term_Project.Models
 // checks for login the user name and password
 public string check(User u)
         {
-            User used = null;
             try
             {
-                used = db.Users.First(x => x.Name.Equals(u.Name) && x.Password.Equals(u.Password));
-                return used.Email;
+                User user = db.Users.First(x => x.Name.Equals(u.Name) && x.Password.Equals(u.Password));
+                return user.Email;
             }
             catch (Exception)
             {
@@ -65,19 +64,19 @@ public string check(User u)
 
         public bool DeleteUser(User u)
         {
-            bool used;
+            bool deleted;
             try
             {
-                used = true;
+                deleted = true;
                 var x = db.Users.First(m => m.Email.Equals(u.Email));
                 db.Users.Remove(x);
                 db.SaveChanges();
             }
             catch (Exception )
             {
-                used = false;
+                deleted = false;
             }
-            return used;
+            return deleted;
         }
 
         // updates the profile for user
@@ -87,10 +86,10 @@ public string check(User u)
             {
                 if (!email.Equals(null))
                 {
-                    var used = db.Users.First(x => x.Email.Equals(email));
-                    used.Password = u.Password;
-                    used.Hobby = u.Hobby;
-                    used.Age = u.Age;
+                    var user = db.Users.First(x => x.Email.Equals(email));
+                    user.Password = u.Password;
+                    user.Hobby = u.Hobby;
+                    user.Age = u.Age;
                     db.SaveChanges();
                 }
             }

@@ -29,7 +29,7 @@ namespace Term_Project.Models
         /// <summary>
         /// Filters items by name, price range and category together.
         /// </summary>
-        List<item> SerchByNCPSS(string Name, int Minprice, int Maxprice, int Catag);
+        List<item> SearchByNamePriceCategory(string Name, int Minprice, int Maxprice, int Catag);
         /// <summary>
         /// Records the listed items as purchases by the given user.
         /// </summary>
